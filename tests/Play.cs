@@ -1,0 +1,51 @@
+// Runs the example's scenes as a player would, each test with PlayerPrefs in a folder of its own.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play : IDisposable
+{
+	protected readonly string folder = Directory.CreateTempSubdirectory("puzzle").FullName;
+	protected Host host;
+
+	protected Play()
+	{
+		Application.persistentDataPath = folder;
+		Application.systemLanguage = SystemLanguage.English;
+	}
+
+	public void Dispose() => Directory.Delete(folder, true);
+
+	// A start of the app: a new process, so Data as it first is.
+	protected Host Start(string scene, Action<GameObject> setup = null)
+	{
+		typeof(Data).TypeInitializer.Invoke(null, null);
+		host = new Host(scene, setup);
+		host.Screen();
+		return host;
+	}
+
+	protected void Do(string command)
+	{
+		host.Do(command);
+		host.Screen();
+	}
+
+	protected string[] Texts => Engine.gui.Select(g => g.text).ToArray();
+
+	// Clicks the first button of the last pass that shows the text (or image).
+	protected void Click(string text)
+	{
+		int i = Engine.gui.FindIndex(g => g.kind == "button" && (g.text == text || g.image == text));
+		Assert.True(i >= 0, "no button " + text + " in: " + string.Join(", ", Texts));
+		Do("click " + i);
+	}
+
+	protected MenuGame Menu => host.game.GetComponent<MenuGame>();
+	protected T[] Scripts<T>() where T : Component => Engine.objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
+	protected GameObject Named(string name) => Engine.objects.Find(go => go.name == name);
+}
