@@ -12,7 +12,8 @@ public class Host
 	// long enough for the menus to slide into place
 	const float Settle = 0.26f;
 	public readonly GameObject game;
-	List<GameObject> shown = new List<GameObject>();
+	// the objects of the last Screen(), by number
+	public List<GameObject> shown = new List<GameObject>();
 
 	public Host(string scene, Action<GameObject> setup = null)
 	{
@@ -41,8 +42,6 @@ public class Host
 		Engine.Run(Settle);
 		return true;
 	}
-
-	public GameObject Shown(int n) => shown[n];
 
 	// The numbered labels and buttons of the last GUI pass, then the numbered visible objects.
 	public string Screen()

@@ -93,6 +93,7 @@ public static class Scenes
 			CreateGrid6 cubes = game.AddComponent<CreateGrid6>();
 			menu.gameScript = cubes;
 			cubes.cam = camera;
+			cam.transform.position = new Vector3(0, 0.8f, -5.6f);
 			cubes.quad = Thing("quad", null, "cubes-background");
 			GameObject turntable = Thing("turntable");
 			turntable.AddComponent<RotateObj>().cam = camera;

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,10 +21,14 @@ public abstract class Play : IDisposable
 
 	public void Dispose() => Directory.Delete(folder, true);
 
-	// A start of the app: a new process, so Data as it first is.
+	// Data as a new process has it
+	static readonly (FieldInfo field, object value)[] data = typeof(Data).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+		.Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
+
+	// A start of the app: a new process.
 	protected Host Start(string scene, Action<GameObject> setup = null)
 	{
-		typeof(Data).TypeInitializer.Invoke(null, null);
+		foreach (var (field, value) in data) field.SetValue(null, value is Array a ? a.Clone() : value);
 		host = new Host(scene, setup);
 		host.Screen();
 		return host;
@@ -33,6 +38,12 @@ public abstract class Play : IDisposable
 	{
 		host.Do(command);
 		host.Screen();
+	}
+
+	protected void Tap(GameObject go)
+	{
+		Assert.Contains(go, host.shown);
+		Do("tap " + host.shown.IndexOf(go));
 	}
 
 	protected string[] Texts => Engine.gui.Select(g => g.text).ToArray();

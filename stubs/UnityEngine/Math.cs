@@ -47,8 +47,9 @@ namespace UnityEngine
 		{
 			get
 			{
-				double ex = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
-				double ey = Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
+				double m02 = 2 * (w * y + x * z), m22 = 1 - 2 * (x * x + y * y);
+				double ex = Math.Atan2(2 * (w * x - y * z), Math.Sqrt(m02 * m02 + m22 * m22));
+				double ey = Math.Atan2(m02, m22);
 				double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
 				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
