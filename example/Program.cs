@@ -1,5 +1,5 @@
 // Starts a game's scene as Unity would, then reads the player's commands, one a line, and prints the
-// screen after each: dotnet run --project example -- crown|brain|cubes
+// screen after each: dotnet run --project example -- crown|brain|cubes [offline]
 using System;
 using UnityEngine;
 
@@ -7,13 +7,14 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		if (args.Length != 1 || Array.IndexOf(new[] { "crown", "brain", "cubes" }, args[0]) < 0)
+		if (args.Length < 1 || Array.IndexOf(new[] { "crown", "brain", "cubes" }, args[0]) < 0 || args.Length > 1 && args[1] != "offline")
 		{
-			Console.Error.WriteLine("usage: example crown|brain|cubes");
+			Console.Error.WriteLine("usage: example crown|brain|cubes [offline]");
 			return 2;
 		}
 		Engine.output = line => Console.WriteLine("| " + line);
-		Host host = new Host(args[0]);
+		// offline: a phone without a connection, so no highscore server
+		Host host = new Host(args[0], args.Length > 1 ? _ => Engine.servers.Clear() : null);
 		Console.Write(host.Screen());
 		for (string line; (line = Console.ReadLine()) != null;)
 		{

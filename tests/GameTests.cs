@@ -5,26 +5,6 @@ using Xunit;
 
 public class GameTests : Play
 {
-	GameObject Cell(int x, int y) => Engine.objects.Find(go => go.GetComponent<BrickCrown>() is BrickCrown b && b.x == x && b.y == y);
-
-	// the crowns that GameCrown placed when it made the grid
-	(int x, int y)[] Crowns()
-	{
-		int[,] field2 = (int[,])typeof(GameCrown).GetField("field2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.game.GetComponent<GameCrown>());
-		return (from y in Enumerable.Range(0, 10) from x in Enumerable.Range(0, 10) where field2[y, x] == 2 select (x, y)).ToArray();
-	}
-
-	bool Solved(int game, int level) => Menu.winState != MenuGame.WinMode.start && Menu.winState != MenuGame.WinMode.error && Data.punkte[game, level, 5] > 0 && !Menu.los;
-
-	void SolveCrown(float pause = 0)
-	{
-		var crowns = Crowns();
-		foreach (var c in crowns.Skip(1)) Tap(Cell(c.x, c.y));
-		Assert.False(Solved(3, 0));
-		Do("wait " + pause);
-		Tap(Cell(crowns[0].x, crowns[0].y));
-	}
-
 	[Fact]
 	public void CrownSolvesWhenTheCountsMatchAndNoCrownsTouch()
 	{

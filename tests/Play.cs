@@ -30,7 +30,7 @@ public abstract class Play : IDisposable
 	{
 		foreach (var (field, value) in data) field.SetValue(null, value is Array a ? a.Clone() : value);
 		host = new Host(scene, setup);
-		host.Screen();
+		Do("wait 0.5");
 		return host;
 	}
 
@@ -59,4 +59,24 @@ public abstract class Play : IDisposable
 	protected MenuGame Menu => host.game.GetComponent<MenuGame>();
 	protected T[] Scripts<T>() where T : Component => Engine.objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
 	protected GameObject Named(string name) => Engine.objects.Find(go => go.name == name);
+
+	protected GameObject Cell(int x, int y) => Engine.objects.Find(go => go.GetComponent<BrickCrown>() is BrickCrown b && b.x == x && b.y == y);
+
+	// the crowns that GameCrown placed when it made the grid
+	protected (int x, int y)[] Crowns()
+	{
+		int[,] field2 = (int[,])typeof(GameCrown).GetField("field2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.game.GetComponent<GameCrown>());
+		return (from y in Enumerable.Range(0, 10) from x in Enumerable.Range(0, 10) where field2[y, x] == 2 select (x, y)).ToArray();
+	}
+
+	protected bool Solved(int game, int level) => Menu.winState != MenuGame.WinMode.start && Menu.winState != MenuGame.WinMode.error && Data.punkte[game, level, 5] > 0 && !Menu.los;
+
+	protected void SolveCrown(float pause = 0)
+	{
+		var crowns = Crowns();
+		foreach (var c in crowns.Skip(1)) Tap(Cell(c.x, c.y));
+		Assert.False(Solved(3, 0));
+		Do(FormattableString.Invariant($"wait {pause}"));
+		Tap(Cell(crowns[0].x, crowns[0].y));
+	}
 }
