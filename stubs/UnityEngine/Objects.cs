@@ -269,17 +269,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying;
-		public void Play()
-		{
-			isPlaying = true;
-			Engine.Device("sound: play " + clip);
-		}
-		public void Stop()
-		{
-			isPlaying = false;
-			Engine.Device("sound: stop " + clip);
-		}
+		public void Play() => Engine.Device("sound: play " + clip);
+		public void Stop() => Engine.Device("sound: stop " + clip);
 		public void PlayOneShot(AudioClip effect) => Engine.Device("sound: fx " + effect);
 	}
 }
