@@ -64,6 +64,13 @@ public class Host
 		return s.ToString();
 	}
 
+	// GameCrown's cells: the tile of the 7x7 atlas that the front face shows
+	public static int Tile(GameObject go)
+	{
+		Vector2 uv = go.GetComponent<MeshFilter>().mesh.uv[10];
+		return 1 + (int)Math.Round(uv.x * 7) + 6 * (5 - (int)Math.Round(uv.y * 7));
+	}
+
 	static string Describe(GameObject go)
 	{
 		StringBuilder s = new StringBuilder();
@@ -74,9 +81,8 @@ public class Host
 			s.Append(" <" + m.mainTexture + ">");
 			if (m.color.r + m.color.g + m.color.b + m.color.a < 4) s.Append(" colour=" + m.color);
 			if (m.mainTextureOffset.x != 0 || m.mainTextureOffset.y != 0) s.Append(" offset=" + m.mainTextureOffset);
-			// GameCrown's cells: the tile of the 7x7 atlas that the front face shows
 			Vector2[] uv = go.GetComponent<MeshFilter>()?.mesh.uv;
-			if (uv != null && uv.Length > 10) s.Append($" uv={uv[10]} tile={1 + Math.Round(uv[10].x * 7) + 6 * (5 - Math.Round(uv[10].y * 7))}");
+			if (uv != null && uv.Length > 10) s.Append($" uv={uv[10]} tile={Tile(go)}");
 		}
 		else if (go.transform.localRotation.w < 0.99999f) s.Append(" rotation=" + go.transform.localEulerAngles);
 		foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>())

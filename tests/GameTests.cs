@@ -25,9 +25,11 @@ public class GameTests : Play
 		var crowns = Crowns();
 		var free = Scripts<BrickCrown>().First(b => b.type == 0 && !crowns.Contains((b.x, b.y)));
 		Tap(free.gameObject);
+		Assert.Equal(32, Host.Tile(free.gameObject));
 		foreach (var c in crowns) Tap(Cell(c.x, c.y));
 		Assert.False(Solved(3, 0));
 		Tap(free.gameObject);
+		Assert.Equal(14, Host.Tile(free.gameObject));
 		Assert.True(Solved(3, 0));
 		Assert.Equal(1, Data.punkte[3, 1, 0]);
 		Assert.Contains("sound: fx fx-best", Engine.lines);

@@ -18,14 +18,8 @@ public class StartTests : Play
 		Assert.Equal(Enumerable.Range(0, 5), cells.Select(c => c.x).Distinct().OrderBy(x => x));
 		// five row and five column counts: tiles 1..12, 13 for none; each side adds up to the six crowns
 		int[] counts = Engine.objects.Where(go => go.name == "cell(Clone)" && go.GetComponent<BrickCrown>() == null)
-			.Select(go => Tile(go)).Select(t => t == 13 ? 0 : t).ToArray();
+			.Select(go => Host.Tile(go)).Select(t => t == 13 ? 0 : t).ToArray();
 		Assert.Equal(10, counts.Length);
 		Assert.Equal(12, counts.Sum());
-	}
-
-	static int Tile(GameObject go)
-	{
-		Vector2 uv = go.GetComponent<MeshFilter>().mesh.uv[10];
-		return 1 + (int)System.Math.Round(uv.x * 7) + 6 * (5 - (int)System.Math.Round(uv.y * 7));
 	}
 }
