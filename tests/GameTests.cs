@@ -17,9 +17,8 @@ public class GameTests : Play
 		Assert.False(Menu.los || host.game.GetComponent<GameCrown>().action);
 		Click("Start");
 		GameObject tree = Engine.objects.Find(go => go.GetComponent<BrickCrown>()?.type == 1);
-		var before = tree.GetComponent<MeshFilter>().mesh.uv[10];
 		Tap(tree);
-		Assert.Equal(before, tree.GetComponent<MeshFilter>().mesh.uv[10]);
+		Assert.Equal(31, Host.Tile(tree));
 
 		// one crown too many, then taken away again
 		var crowns = Crowns();

@@ -92,7 +92,6 @@ namespace UnityEngine
 			go.components.Clear();
 			foreach (Component c in components) go.Attach(c.Copy());
 			go.transform = go.GetComponent<Transform>();
-			go.transform.children.Clear();
 			foreach (Transform child in transform.children) child.gameObject.Clone().transform.parent = go.transform;
 			return go;
 		}
