@@ -1088,6 +1088,7 @@ public class MenuGame : MonoBehaviour {
 		}
 		else
 		{
+			Data.punkte[gameID,level,5]=0;
 			StartTimer();
 		}
 		startPosCnt=(startPosSlide.Length-1);
@@ -1456,7 +1457,7 @@ public class MenuGame : MonoBehaviour {
 	public int GetTime()
 	{
 		
-		int returnTime =(int)((Time.timeSinceLevelLoad - startTime)*1000);
+		int returnTime =curTime+(int)((Time.timeSinceLevelLoad - startTime)*1000);
 		return returnTime;
 	}
 	//--------------------------------------------------------------//

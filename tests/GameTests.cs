@@ -154,14 +154,17 @@ public class GameTests : Play
 			Assert.Equal("cat-sad", Named("cat").GetComponent<Renderer>().material.mainTexture.name);
 			Assert.Equal(Color.red, Named("bg").GetComponent<Renderer>().material.color);
 
+			// a new run starts from zero; the level's time adds up each object's time
 			Click("Start");
+			Assert.Equal("00:00.0", Texts[3]);
 			for (int i = 0; i < 10; i++)
 			{
-				Do("wait 1");
+				Do("wait 2");
 				if (level % 3 == 2) Assert.Contains(host.game.GetComponent<GameBrain>().anzeige, new[] { "Farbe", "Form" });
 				Answer(true);
 			}
 			Assert.True(Solved(7, level));
+			Assert.True(Data.punkte[7, level, 5] > 10000);
 			Assert.Equal("cat-happy", Named("cat").GetComponent<Renderer>().material.mainTexture.name);
 			Click("Menu");
 		}
