@@ -100,6 +100,7 @@ public class GameCrown : GameTemplate
 		{
 			if ( gos[i] != null)
 			{
+				Destroy(gos[i].GetComponent<MeshFilter>().mesh);
 				Destroy(gos[i]);
 			};
 		}		

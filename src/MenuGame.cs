@@ -1518,12 +1518,12 @@ public class MenuGame : MonoBehaviour {
 		form.AddField("data",Data.proofString+sum.ToString());
 		form.AddField("v","a."+Data.version);
 		www = new WWW(url,form);
-		StartCoroutine(WaitForRequestSetScore());
+		StartCoroutine(WaitForRequestSetScore(www, level));
 	}
 	//--------------------------------------------------------------//
 	// 	WaitForRequestSetScore()                                    //
 	//--------------------------------------------------------------//
-	public IEnumerator WaitForRequestSetScore()
+	public IEnumerator WaitForRequestSetScore(WWW www, int level)
 	{
 		yield return www;
 		if (www.error == null)

@@ -220,6 +220,18 @@ public class GameTests : Play
 			Click("Start");
 			Assert.Equal(new[] { 4, 8, 8, 16, 16, 64 }[level - 1], Scripts<ClickCube6>().Length);
 			Assert.Equal(level == 4 ? 8 : 0, Scripts<Click41>().Length);
+			if (level == 6)
+			{
+				// the solution with two cubes of an edge swapped: each face's rows and diagonals still add up, two columns don't
+				CreateGrid6 grid = host.game.GetComponent<CreateGrid6>();
+				int[,,] feld = grid.feld6;
+				grid.feld6 = new int[4, 4, 4];
+				foreach (int i in Enumerable.Range(0, 64)) grid.feld6[i / 16, i / 4 % 4, i % 4] = grid.level6[0, i / 16, i / 4 % 4, i % 4];
+				(grid.feld6[0, 0, 1], grid.feld6[0, 0, 2]) = (grid.feld6[0, 0, 2], grid.feld6[0, 0, 1]);
+				grid.Evaluation();
+				Assert.False(Solved(8, 5));
+				grid.feld6 = feld;
+			}
 			SolveCubes(level);
 			Assert.True(Solved(8, level - 1), "level " + level);
 			Click("Menu");

@@ -21,7 +21,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
-			GameObject go = (GameObject)o;
+			if (!(o is GameObject go)) { o.destroyed = true; return; }
 			go.transform.parent = null;
 			go.Remove();
 		}
@@ -220,7 +220,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Mesh
+	public class Mesh : Object
 	{
 		public Vector2[] uv = new Vector2[0];
 	}
