@@ -161,14 +161,14 @@ public class GameCrown : GameTemplate
 		}
 		field2[y,x] = 1;
 		
-		List<w> 	list = new List<w>();
+		List<Cell> 	list = new List<Cell>();
 		if ( x < gridX-1 )
 		{
 			if ( field2[y,x+1] == 0 )
 			{
 				if ( LookGuard(y,x+1) )
 				{
-					w temp = new w();
+					Cell temp = new Cell();
 					temp.x = x+1;
 					temp.y = y;
 					list.Add(temp);
@@ -181,7 +181,7 @@ public class GameCrown : GameTemplate
 			{
 				if ( LookGuard(y,x-1) )
 				{
-					w temp = new w();
+					Cell temp = new Cell();
 					temp.x = x-1;
 					temp.y = y;
 					list.Add(temp);
@@ -195,7 +195,7 @@ public class GameCrown : GameTemplate
 			{
 				if ( LookGuard(y+1,x) )
 				{
-					w temp = new w();
+					Cell temp = new Cell();
 					temp.x = x;
 					temp.y = y+1;
 					list.Add(temp);
@@ -208,7 +208,7 @@ public class GameCrown : GameTemplate
 			{
 				if ( LookGuard(y-1,x) )
 				{
-					w temp = new w();
+					Cell temp = new Cell();
 					temp.x = x;
 					temp.y = y-1;
 					list.Add(temp);
@@ -356,9 +356,9 @@ public class GameCrown : GameTemplate
 		bool	ok = true;
 		return	ok;
 	}
-	public class	w
+	public class	Cell
 	{
-		public w()
+		public Cell()
 		{
 		}
 		
