@@ -447,7 +447,7 @@ public class MenuGame : MonoBehaviour {
 		if(menuState==MenuState.menu)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 
 
 			float x1=dif;
@@ -553,7 +553,7 @@ public class MenuGame : MonoBehaviour {
 		else if(menuState==MenuState.infos)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 
 			GUI.Label(new Rect(dif, startPos+(1*pos), w2+(dif/2), h1), Data.label[27,Data.language]+":", styleTab1);
 			GUI.Label(new Rect(dif+w2+(dif/2), startPos+(1*pos), w2+(dif/2), h1), Data.userID, styleTab2);
@@ -646,7 +646,7 @@ public class MenuGame : MonoBehaviour {
 		else if(menuState==MenuState.options)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 			myStyle.normal.background=imgLang[1];
 			if(GUI.Button(new Rect(dif, startPos+dif, w1*0.2f, h1), string.Empty, myStyle))
 			{
@@ -764,7 +764,7 @@ public class MenuGame : MonoBehaviour {
 		else if(menuState==MenuState.score100)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 			GUI.Label(new Rect(dif, startPos+dif, w2, h1), Data.label[5,Data.language], styleTab1);
 			if(GUI.Button(new Rect((2*dif)+w2, startPos+dif, w2, h1), Data.label[6,Data.language],styleBtn1))
 			{
@@ -776,7 +776,7 @@ public class MenuGame : MonoBehaviour {
 			GUI.Label(new Rect(dif+w1*0.1f, startPos+pos+dif, w1*0.6f, h1), "Name", styleTab2);
 			GUI.Label(new Rect(dif+w1*0.7f, startPos+pos+dif, w1*0.3f, h1), "Zeit", styleTab1);
 			float viewHeight=h-h1-(3*pos)-dif;
-			scrollArray[0].pos=GUI.BeginScrollView(new Rect(0f,startPos+pos+h1+dif,(float)Screen.width,viewHeight),scrollArray[0].pos, new Rect(0f,0f,(float)Screen.width,100*h1),GUIStyle.none, GUIStyle.none);
+			scrollArray[0].pos=GUI.BeginScrollView(new Rect(0f,startPos+pos+h1+dif,Screen.width,viewHeight),scrollArray[0].pos, new Rect(0f,0f,Screen.width,100*h1),GUIStyle.none, GUIStyle.none);
 			for(int i=0;i<100;i++)
 			{
 				if((i+1)==Data.rang)
@@ -814,7 +814,7 @@ public class MenuGame : MonoBehaviour {
 		else if(menuState==MenuState.scoreFriends)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 			if(GUI.Button(new Rect(dif, startPos+dif, w2, h1), Data.label[5,Data.language], styleBtn1))
 			{
 				scrollArray[0].pos.y=0;
@@ -826,7 +826,7 @@ public class MenuGame : MonoBehaviour {
 			GUI.Label(new Rect(dif+w1*0.1f, startPos+pos+dif, w1*0.6f, h1), "Name", styleTab2);
 			GUI.Label(new Rect(dif+w1*0.7f, startPos+pos+dif, w1*0.3f, h1), "Zeit", styleTab1);
 			float viewHeight=h-h1-(3*pos)-dif;
-			scrollArray[0].pos=GUI.BeginScrollView(new Rect(0f,startPos+pos+h1+dif,(float)Screen.width,viewHeight),scrollArray[0].pos, new Rect(0f,0f,(float)Screen.width,10*h1),GUIStyle.none, GUIStyle.none);
+			scrollArray[0].pos=GUI.BeginScrollView(new Rect(0f,startPos+pos+h1+dif,Screen.width,viewHeight),scrollArray[0].pos, new Rect(0f,0f,Screen.width,10*h1),GUIStyle.none, GUIStyle.none);
 			for(int i=0;i<10;i++)
 			{
 				if((i+1)==Data.rangFriends)
@@ -864,7 +864,7 @@ public class MenuGame : MonoBehaviour {
 		else if(menuState==MenuState.friends)
 		{
 			styleImage.normal.background=txtGui[6];
-			GUI.Label(new Rect(0f, 0f, w, (float)Screen.height), string.Empty, styleImage);
+			GUI.Label(new Rect(0f, 0f, w, Screen.height), string.Empty, styleImage);
 			for(int i=0;i<10;i++)
 			{
 				GUI.Label(new Rect(dif, startPos+dif+(i*pos), w2, h1), Data.label[27,Data.language]+" "+(i+1)+":", styleTab2);
@@ -1457,8 +1457,7 @@ public class MenuGame : MonoBehaviour {
 	public int GetTime()
 	{
 		
-		int returnTime =curTime+(int)((Time.timeSinceLevelLoad - startTime)*1000);
-		return returnTime;
+		return curTime+(int)((Time.timeSinceLevelLoad - startTime)*1000);
 	}
 	//--------------------------------------------------------------//
 	// 	ShareText()                                                 //
