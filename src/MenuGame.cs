@@ -1472,7 +1472,7 @@ public class MenuGame : MonoBehaviour {
 	//--------------------------------------------------------------//
 	public void GetUserData()
 	{
-		bool us=true;
+		bool newUser=true;
 		string st=string.Empty;
 		if(PlayerPrefs.HasKey("userData"))
 		{
@@ -1482,10 +1482,10 @@ public class MenuGame : MonoBehaviour {
 				string[] split=st.Split('|');
 				Data.deviceID=split[0];
 				Data.userID=split[1];
-				us=false;
+				newUser=false;
 			}
 		}
-		if(us==true)
+		if(newUser==true)
 		{
 			Data.deviceID = SystemInfo.deviceUniqueIdentifier;
 			form = new WWWForm();
@@ -1585,23 +1585,23 @@ public class MenuGame : MonoBehaviour {
 
 		int sum=Data.proofSum+sc;
 		form.AddField("data",Data.proofString+sum.ToString());
-		string plit="";
+		string plist="";
 		for(int i=0;i<10;i++)
 		{
 			if(Data.friendsList[i]!=string.Empty)
 			{
-				plit+=Data.friendsList[i];
+				plist+=Data.friendsList[i];
 				if(i<9)
 				{
-					plit+=",";
+					plist+=",";
 				}
 			}
 		}
-		if(plit.Length>0 && plit.EndsWith(","))
+		if(plist.Length>0 && plist.EndsWith(","))
 		{
-			plit=plit.Substring(0,(plit.Length-1));
+			plist=plist.Substring(0,(plist.Length-1));
 		}
-		form.AddField("plist",plit);
+		form.AddField("plist",plist);
 		www = new WWW(url,form);
 		Data.hsActive=true;
 		StartCoroutine(WaitForRequest());
