@@ -192,7 +192,7 @@ public class GameBrain : GameTemplate
 	{
 		active = true;
 		GetComponent<MenuGame>().SetGameState(1);
-		offset = stackShape[counter] * 0.33333334f + stackColor[counter] * 0.11111111f;
+		offset = stackShape[counter] * (1.0f/3.0f) + stackColor[counter] * (1.0f/9.0f);
 		obj.GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(offset,0));
 		obj.GetComponent<Renderer>().enabled = true;
 		
