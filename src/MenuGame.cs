@@ -1262,7 +1262,7 @@ public class MenuGame : MonoBehaviour {
 		{
 			st=PlayerPrefs.GetString("NewLap");
 			string[] split=st.Split('|');
-			if(split.Length>(11))
+			if(split.Length>11)
 			{
 				for(int i =0;i<6;i++)
 				{
@@ -1391,7 +1391,7 @@ public class MenuGame : MonoBehaviour {
 				{
 					Data.vibra=false;
 				}
-				if(split.Length>(4))
+				if(split.Length>4)
 				{
 					for(int i =0;i<7;i++)
 					{
@@ -1650,7 +1650,7 @@ public class MenuGame : MonoBehaviour {
 							Data.score100[a,1]=Data.DisplayTime(int.Parse(buffer3[0]));
 							Data.score100[a,0]=buffer3[2]+" "+buffer3[1];
 
-							if(buffer3[1]==Data.userID.ToString())
+							if(buffer3[1]==Data.userID)
 							{
 								Data.rang=(a+1);
 							}
@@ -1669,7 +1669,7 @@ public class MenuGame : MonoBehaviour {
 							}
 							Data.scoreFriends[a,1]=Data.DisplayTime(int.Parse(buffer4[0]));
 							Data.scoreFriends[a,0]=buffer4[2]+" "+buffer4[1];
-							if(buffer4[1]==Data.userID.ToString())
+							if(buffer4[1]==Data.userID)
 							{
 								Data.rangFriends=(a+1);
 							}
